@@ -4,7 +4,7 @@ using UnityEngine;
 // for the level-complete popup.
 public class GameUI : MonoBehaviour {
 	
-	public static string time = "";
+	public static string time;
 	public static int score;
 	public static int timebonus;
 }
