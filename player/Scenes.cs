@@ -38,9 +38,9 @@ static class Scenes
 		Texture ("Moregames", 0.51f, -1, 250, 80);
 		Texture ("UnlockAllLevels", 0.75f, -1, 250, 80);
 		var levels = new GameObject ("Levels");
-		levels.transform.position = new Vector3 (0, 1, 0);
 		for (int i = 0; i < 50; i++)
 			Texture ("Level" + (i + 1), 0.05f + i % 10 * 0.09f, 0.65f - i / 10 * 0.13f, 96, 80).transform.parent = levels.transform;
+		levels.transform.position = new Vector3 (0, 1, 0);
 		// vehicle selection
 		Texture ("Upgrade_Title", 0.3f, 2, 500, 70);
 		Texture ("Back_Upgrade", 0.02f, 2, 150, 90);
