@@ -787,7 +787,7 @@ public class Menu: MonoBehaviour
 		click = 0;
 	}
 
-	void OnDialogClose1 (MNDialogResult result)
+	void OnUnlockAllVehiclesDialogClose (MNDialogResult result)
 	{
 			switch (result) {
 			case MNDialogResult.YES:
@@ -800,7 +800,7 @@ public class Menu: MonoBehaviour
 			}
 	}
 
-	void OnDialogClose2 (MNDialogResult result)
+	void OnUnlockAllLevelsDialogClose (MNDialogResult result)
 	{
 			// dialog was closed, let's check what button the user pressed
 			switch (result) {
@@ -848,7 +848,7 @@ public class Menu: MonoBehaviour
 
 
 				var dialog = new MobileNativeDialog("Unlock All Levels", "Do you want to Unlock All Levels ?");
-				dialog.OnComplete += OnDialogClose2;	
+				dialog.OnComplete += OnUnlockAllLevelsDialogClose;	
 				
 				level_selection_counter = 0;
 					
@@ -943,7 +943,7 @@ public class Menu: MonoBehaviour
 
 
 				var dialog = new MobileNativeDialog("Unlock All vehicles", "Do you want to Unlock All vehicles?");
-				dialog.OnComplete += OnDialogClose1;	
+				dialog.OnComplete += OnUnlockAllVehiclesDialogClose;	
 				
 				vehicle_selection_counter = 0;
 			
