@@ -94,8 +94,8 @@ public class Menu: MonoBehaviour
 	public static int car_selected = 0;
 	public static bool onlyonce = false;
 	public AudioSource ButtonClickSound;
-	string dummy_levelnumber;
-	int dummy_levelnumber1;
+	string levelnumber_text;
+	int levelnumber;
 
 
 	void Start ()
@@ -125,9 +125,9 @@ public class Menu: MonoBehaviour
 			if (levelcomplete == 1 && modeclicked == 1) {
 
 				if (Level_Selected != "Level50") {
-					dummy_levelnumber = Level_Selected.Substring (5, Level_Selected.Length - 5);
-					dummy_levelnumber1 = int.Parse (dummy_levelnumber);
-					Level_Selected = "Level" + (dummy_levelnumber1 + 1);
+					levelnumber_text = Level_Selected.Substring (5, Level_Selected.Length - 5);
+					levelnumber = int.Parse (levelnumber_text);
+					Level_Selected = "Level" + (levelnumber + 1);
 					levelcomplete = 0;
 				} else {
 					Level_Selected = "Level1";
